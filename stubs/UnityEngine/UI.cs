@@ -11,11 +11,16 @@ namespace UnityEngine.UI
     }
 
     /// <summary>
-    /// A line of text.
+    /// A line of text, dark grey until coloured.
     /// </summary>
     public class Text : Graphic
     {
         public string text = "";
+
+        public Text()
+        {
+            color = new Color(50 / 255f, 50 / 255f, 50 / 255f, 1);
+        }
     }
 
     /// <summary>
