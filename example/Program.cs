@@ -49,7 +49,7 @@ public static class Program
     /// On the object, else on its first component that has the member: calls a method with the
     /// value as its argument, or sets a field or property to it.
     /// </summary>
-    static void Act(Dictionary<string, GameObject> objects, string target, string value)
+    public static void Act(Dictionary<string, GameObject> objects, string target, string value)
     {
         string[] names = target.Split('.', 2);
         GameObject gameObject = objects[names[0]];
