@@ -40,13 +40,18 @@ public static class Scene
             return Get(name).GetComponent(type) ?? Get(name).AddComponent(type);
         }
 
+        string NameOf(Type script)
+        {
+            return char.ToLower(script.Name[0]) + script.Name.Substring(1);
+        }
+
         foreach (Type script in scripts)
         {
-            Get(char.ToLower(script.Name[0]) + script.Name.Substring(1)).SetActive(false);
+            Get(NameOf(script)).SetActive(false);
         }
         foreach (Type script in scripts)
         {
-            Component component = Add(char.ToLower(script.Name[0]) + script.Name.Substring(1), script);
+            Component component = Add(NameOf(script), script);
             foreach (FieldInfo field in script.GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
             {
                 Type type = field.FieldType;
