@@ -67,8 +67,8 @@ public class Event6 : MonoBehaviour
     }
 
     /// <summary>
-    /// Polls every 0.1 s and checks Y first, so if both keys were pressed, Y wins and the object is
-    /// disabled before N is handled.
+    /// Polls every 0.1 s and checks Y first, so if both keys were pressed, Y wins and N is not
+    /// handled.
     /// </summary>
     IEnumerator YesNo1()
     {
@@ -83,6 +83,7 @@ public class Event6 : MonoBehaviour
                 yield return new WaitForSeconds(7f);
                 eventMan.GetComponent<EventManagerNew>().startEventA = true;
                 gameObject.SetActive(false);
+                yield break;
             }
 
             if (inputN)

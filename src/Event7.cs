@@ -72,6 +72,7 @@ public class Event7 : MonoBehaviour
                 yield return new WaitForSeconds(7f);
                 eventMan.GetComponent<EventManagerNew>().startEventA = true;
                 gameObject.SetActive(false);
+                yield break;
             }
 
             if (inputN)

@@ -20,7 +20,7 @@ public class SystemUI : MonoBehaviour
     public GameObject conSet;
 
     public Color white;
-    public Color gray = new Color(255, 255, 255, 150);
+    public Color gray = new Color(1f, 1f, 1f, 150f / 255f);
     public Color black;
 
     public GameObject messagePasswordPanel;

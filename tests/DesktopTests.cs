@@ -46,6 +46,8 @@ public class DesktopTests
                 Assert.Equal(tab == other ? Desktop.gray : Desktop.white, objects["but" + panels[other]].GetComponent<Image>().color);
             }
         }
+        // Unity draws each channel clamped to 1, so the selected tab must show below opaque white.
+        Assert.True(Math.Min(objects["butSet"].GetComponent<Image>().color.a, 1f) < Desktop.white.a);
     }
 
     [Fact]

@@ -123,11 +123,12 @@ public class EventTests
     }
 
     [Fact]
-    public void FactoryYesStartsEventAWithButtonsLocked()
+    public void FactoryYesWinsOverNoAndStartsEventAWithButtonsLocked()
     {
         objects["event6"].SetActive(true);
         Scene.Play(17);
         EngineLoop.PressKey(KeyCode.Y);
+        EngineLoop.PressKey(KeyCode.N);
         Scene.Play(8);
         Assert.StartsWith("Gracias. Necesito tu ayuda.", HostText);
         Assert.True(EventMan.startEventA);
@@ -159,12 +160,14 @@ public class EventTests
     }
 
     [Fact]
-    public void TowerYesStartsEventAWithButtonEightLocked()
+    public void TowerYesWinsOverNoAndStartsEventAWithButtonEightLocked()
     {
         objects["event7"].SetActive(true);
         Scene.Play(9);
         EngineLoop.PressKey(KeyCode.Y);
+        EngineLoop.PressKey(KeyCode.N);
         Scene.Play(8);
+        Assert.StartsWith("Gracias. Necesito tu ayuda.", HostText);
         Assert.True(EventMan.startEventA);
         Assert.False(EventMan.event7played);
         Assert.False(objects["buybutton8"].GetComponent<Button>().interactable);
