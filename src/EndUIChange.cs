@@ -11,7 +11,7 @@ public class EndUIChange : MonoBehaviour
 {
 
     /// <summary>
-    /// Set about 2.55 s after the static ends, so anything polling it only sees true once the
+    /// Set 2 s after the static ends, so anything polling it only sees true once the
     /// countdown and document are already visible.
     /// </summary>
     public bool uiChanged;
@@ -69,7 +69,7 @@ public class EndUIChange : MonoBehaviour
     }
 
     /// <summary>
-    /// Total run time is about 0.5 s, plus 33 frames of 0.05 s (about 1.65 s), plus 2 s of reveal
+    /// Total run time is about 0.5 s, plus 43 frames of 0.05 s (about 2.15 s), plus 2 s of reveal
     /// and a 4.3 s tail.
     /// </summary>
     public IEnumerator UIChange()

@@ -78,7 +78,7 @@ public class Event1 : MonoBehaviour
         hostObj.GetComponent<Image>().sprite = bgWhite;
         hostText.text = "Hay muchas Flufftowns en El Fluffmundo, 8370 para ser exactos. ¡Y cada segundo se crea una nueva! ¡Tú eres unos de estos visionarios que hacen este proyecto posible!";
         yield return new WaitForSeconds(12f);
-        // The manager is marked done about 72 s into this script, and the object is disabled 20 s
+        // The manager is marked done about 67 s into this script, and the object is disabled 20 s
         // later, leaving the last line on screen.
         eventMan.GetComponent<EventManagerNew>().event1played = true;
         yield return new WaitForSeconds(20f);
