@@ -59,7 +59,7 @@ public class SystemUI : MonoBehaviour
     public GameObject puzzleWin7;
     public bool puzzleWin;
 
-    private bool msg1bool;
+    private bool msg1Closed;
 
     // Start is called before the first frame update
     void Start()
@@ -205,10 +205,10 @@ public class SystemUI : MonoBehaviour
 
         // The new-message notice fires only on the first close. The second message's button is
         // re-enabled on every close.
-        if (msg1bool == false)
+        if (msg1Closed == false)
         {
             newMessage.SetActive(true);
-            msg1bool = true;
+            msg1Closed = true;
         }
 
         message1.SetActive(false);
