@@ -179,7 +179,7 @@ public class DesktopTests
         Scene.Play(0.5f);
         Vector3 moved = objects["textScript"].transform.localPosition;
         Assert.NotEqual(new Vector3(1, 2, 3), moved);
-        Assert.InRange((moved.x - 1) * (moved.x - 1) + (moved.y - 2) * (moved.y - 2) + (moved.z - 3) * (moved.z - 3), 0, 0.49f);
+        Assert.InRange((moved.x - 1) * (moved.x - 1) + (moved.y - 2) * (moved.y - 2) + (moved.z - 3) * (moved.z - 3), 0, shake.shakeAmount * shake.shakeAmount);
         Scene.Play(0.6f);
         Assert.Equal(new Vector3(1, 2, 3), objects["textScript"].transform.localPosition);
         Assert.Equal(0, shake.shakeDuration);
